@@ -37,8 +37,10 @@ namespace sqldbmon
 
     public static void ShowAboutDialog(IWin32Window owner)
     {
-      AboutDlg f = new AboutDlg();
-      f.ShowDialog(owner);
+      using (AboutDlg f = new AboutDlg())
+      {
+        f.ShowDialog(owner);
+      }
     }
     /// <summary>
     /// Private, so callers go through ShowAboutDialog. If InitializeComponent throws, the form is

@@ -75,13 +75,18 @@ namespace sqldbmon
     {    
       if (pw != null)
       {
-        for (int i = 0; i < values.Count; ++i)
+        try
         {
-          KeyValuePair<string, object> p = values[i];
-          pw.WriteLine(string.Format("{0}={1}", p.Key, p.Value.ToString()));
+          for (int i = 0; i < values.Count; ++i)
+          {
+            KeyValuePair<string, object> p = values[i];
+            pw.WriteLine(string.Format("{0}={1}", p.Key, p.Value.ToString()));
+          }
         }
-        
-        pw.Close();
+        finally
+        {
+          pw.Close();
+        }
 
         return true;
       }

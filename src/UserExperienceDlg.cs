@@ -43,11 +43,13 @@ namespace sqldbmon
     /// </summary>
     public static unsafe bool ShowUserExperienceDlg(IWin32Window owner, bool* optIn)
     {
-      UserExperienceDlg f = new UserExperienceDlg(*((byte*)optIn) != 0);
-      if (f.ShowDialog(owner) == DialogResult.OK)
+      using (UserExperienceDlg f = new UserExperienceDlg(*((byte*)optIn) != 0))
       {
-        *((byte*)optIn)= f.m_OptIn ? (byte)1 : (byte)0;
-        return true;        
+        if (f.ShowDialog(owner) == DialogResult.OK)
+        {
+          *((byte*)optIn)= f.m_OptIn ? (byte)1 : (byte)0;
+          return true;        
+        }
       }
       return false;
     }
@@ -214,8 +216,10 @@ namespace sqldbmon
     private void moreInfoLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       // Shown modally with no explicit owner.
-      UserExperienceMoreInfoDlg f = new UserExperienceMoreInfoDlg();
-      f.ShowDialog();
+      using (UserExperienceMoreInfoDlg f = new UserExperienceMoreInfoDlg())
+      {
+        f.ShowDialog();
+      }
     }
 
     private RadioButton radioButton1;

@@ -13,10 +13,10 @@ namespace sqldbmon.Tests
     {
       string version = FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion.Replace(',', '.');
       string shownVersion = null;
-      PictureBox picture = null;
+      bool pictureShown = false;
       UserSteps user = new UserSteps().On<AboutDlg>(f =>
       {
-        picture = UserSteps.Find<PictureBox>(f, "pictureBox1");
+        pictureShown = UserSteps.Find<PictureBox>(f, "pictureBox1").Image != null;
         shownVersion = UserSteps.Find<Label>(f, "lblProductVersion").Text;
         UserSteps.Find<Button>(f, "btnOK").PerformClick();
       });
@@ -25,7 +25,7 @@ namespace sqldbmon.Tests
       AboutDlg.ShowAboutDialog(null);
 
       Assert.True(user.AllDone);
-      Assert.NotNull(picture.Image);
+      Assert.True(pictureShown);
       Assert.Equal("Contoso SQL Tracker v. " + version, shownVersion);
     }
 

@@ -48,15 +48,15 @@ namespace sqldbmon
     /// </summary>
     private AboutDlg()
     {
-      bool flag = false;
+      bool initialized = false;
       try
       {
         this.InitializeComponent();
-        flag = true;
+        initialized = true;
       }
       finally
       {
-        if (!flag)
+        if (!initialized)
         {
           base.Dispose(true);
         }

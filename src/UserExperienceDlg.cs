@@ -56,16 +56,16 @@ namespace sqldbmon
 
     public UserExperienceDlg(bool optIn)
     {
-      bool flag = false;
+      bool initialized = false;
       try
       {
         this.InitializeComponent();
         m_OptIn = optIn;
-        flag = true;
+        initialized = true;
       }
       finally
       {
-        if (!flag)
+        if (!initialized)
         {
           base.Dispose(true);
         }

@@ -74,10 +74,9 @@ namespace sqldbmon
 
     private void DisposeComponents()
     {
-      Container container = this.components;
-      if (container != null)
+      if (this.components != null)
       {
-        container.Dispose();
+        this.components.Dispose();
       }
     }
 

@@ -42,9 +42,8 @@ namespace sqldbmon
     /// </summary>
     public static bool SaveSettings(List<KeyValuePair<string, object>> values)
     {
-      string fileName = m_DefaultStorageFileName;
       // create file
-      StreamWriter sw = new StreamWriter(string.Format("{0}/{1}", AppDataDir.AppDataFolder(), fileName), false, UTF8Encoding.UTF8);
+      StreamWriter sw = new StreamWriter(string.Format("{0}/{1}", AppDataDir.AppDataFolder(), m_DefaultStorageFileName), false, UTF8Encoding.UTF8);
 
       return SaveToStream(sw, values);
     }
@@ -127,9 +126,8 @@ namespace sqldbmon
 
     private static StreamWriter OpenDefaultPersistenceStreamForWriting()
     {
-      string fileName = m_DefaultStorageFileName;
       // create file
-      return new StreamWriter(string.Format("{0}/{1}", AppDataDir.AppDataFolder(), fileName), false, UTF8Encoding.UTF8);      
+      return new StreamWriter(string.Format("{0}/{1}", AppDataDir.AppDataFolder(), m_DefaultStorageFileName), false, UTF8Encoding.UTF8);      
     }
 
     private static StreamReader OpenDefaultPersistenceStreamForReading()
